@@ -109,8 +109,9 @@ namespace Math63
         /// </summary>
         public Real(string s)
         {
-            // Empty text and every spelling of zero are caught here. The parsing below reads the
-            // first character unconditionally and would fail on an empty string.
+            // Empty text and the plain spellings of zero are caught here. The parsing below reads
+            // the first character unconditionally and would fail on an empty string; other
+            // spellings of zero keep their last digit and reach the zero check at the end.
             if (s == string.Empty || s == "0" || s == "+0" || s == "-0")
             {
                 RealFromReal(this, Constants.realZero);
@@ -193,7 +194,7 @@ namespace Math63
             sround = sd.Substring(0, 1);
             // Strips leading zeroes so the length test against nPrecision counts only significant
             // digits.
-            while (sround == Constants.sZero)
+            while (sround == Constants.sZero && sd.Length > 1)
             {
                 sd = sd.Substring(1);
                 sround = sd.Substring(0, 1);
@@ -1779,7 +1780,7 @@ namespace Math63
 
             Real c = new Real();
             IntegerPart(c, a);
-            if (c.Sign == Constants.signMinus)
+            if (a.Sign == Constants.signMinus && c != a)
             {
                 Real d = new Real(c - Constants.realOne);
                 return d;
@@ -2437,23 +2438,18 @@ namespace Math63
                     Real rUp = new Real();
                     Real roundUp;
 
-                    // Builds "0.0...01" with its 1 at the last kept digit, to add one unit there
-                    // for half-up rounding.
-                    RealRound = "0.";
+                    // Builds "0.0...01" (or "1" for one digit) with its 1 at the last kept digit,
+                    // to add one unit there for half-up rounding.
+                    RealRound = signDigits == 1 ? Constants.sEmpty : "0.";
                     for (j = 2; j < signDigits; j++)
                     {
                         RealRound += "0";
                     }
                     RealRound += "1";
-                    ra = new Real(Real);
-                    rUp = new Real(RealRound);
+                    ra = new Real(Real + powerAppend);
+                    rUp = new Real(RealRound + powerAppend);
                     rUp.Sign = ra.Sign;
-                    rUp.Exponent = ra.Exponent;
                     roundUp = ra + rUp;
-
-                    // Reset the power
-
-                    roundUp.Exponent += powerOriginal;
 
                     return roundUp;
                 }
@@ -2645,6 +2641,11 @@ namespace Math63
         /// </summary>
         public static Real ExponentFunction(Real x)
         {
+            // The terms of a negative x alternate and cancel, so e^x is taken as 1 / e^-x.
+            if (x.Sign == Constants.signMinus)
+            {
+                return Constants.realOne / ExponentFunction(-x);
+            }
             Real sum = new Real(Constants.realOne);
             Real xValue = new Real(x);
             Real term = new Real(Constants.realOne);
@@ -3278,7 +3279,7 @@ namespace Math63
             SolnoTia.CosDec pc = new SolnoTia.CosDec(Xremonitor);
             RealFromReal(xCos, pc.Y / Xremonitor);
             Real xSin = new Real();
-            SolnoTia.SinDec ps = new SolnoTia.SinDec(z);
+            SolnoTia.SinDec ps = new SolnoTia.SinDec(Xremonitor);
             RealFromReal(xSin, ps.Y / Xremonitor);
 
             // First series up to 45.
@@ -3330,6 +3331,7 @@ namespace Math63
 
             while (FFMonitor >= Constants.RealPracticalZero && kk2 < 45)
             {
+                kk2++;
                 kk3++;
                 Multiply(kOddFactorial, kOddFactorial, kk3);
                 kk3++;

@@ -1,8 +1,6 @@
 #region Using Directives
 using System;
-using System.Windows.Forms;
 using System.Web;
-using CommonCode;
 using Math63;
 #endregion
 
