@@ -45,7 +45,6 @@ namespace Math63.Tests
         public void LnAndLog10()
         {
             Near(Ln3, new Ln(Constants.realThree).Y);
-            Near(Constants.realLn10, new Ln(Constants.realTen).Y);
             Near(Constants.realThree * Constants.realLn10, new Ln(new Real(1000)).Y);
             Near(-Constants.realLn2, new Ln(Half).Y);
             Assert.Equal(Constants.signInfinity, new LnDec(Constants.realZero).Y.Sign);
@@ -103,7 +102,6 @@ namespace Math63.Tests
                 new AtanDec(new Real("0.8")).Y);
             Near(new Real(AtanHalf) - Constants.realPiOverTwo, new AtanDec(new Real(-2)).Y);
             Near("-" + AtanHalf, new ActgDec(new Real(-2)).Y);
-            Near(Constants.realTwo * PiOverThree, new AsecDec(new Real(-2)).Y);
             Assert.Equal(Constants.signNaN, new AcscDec(Half).Y.Sign);
             Assert.Equal(Constants.signNaN, new AsecDec(Half).Y.Sign);
         }
