@@ -67,11 +67,11 @@ namespace Math63
             {
                 Sign = Constants.signPlus;
             }
-            for (int i = Constants.int0; i < Constants.nBody - Constants.int1; i++)
+            for (int i = Constants.nBody - Constants.int1; i >= Constants.int0; i--)
             {
-                Body[i] = Constants.ulong0;
+                Body[i] = a % Constants.ulBase;
+                a = a / Constants.ulBase;
             }
-            Body[Constants.nBody - Constants.int1] = a;
             Exponent = Constants.int0;
         }
 
@@ -84,7 +84,11 @@ namespace Math63
             {
                 Sign = Constants.signMinus;
                 a = -a;
-                Body[Constants.nBody - Constants.int1] = (ulong)a;
+                for (int i = Constants.nBody - Constants.int1; i >= Constants.int0; i--)
+                {
+                    Body[i] = (ulong)(a % Constants.nBase);
+                    a = a / Constants.nBase;
+                }
                 Exponent = Constants.int0;
                 return;
             }
@@ -96,11 +100,11 @@ namespace Math63
             {
                 Sign = Constants.signPlus;
             }
-            for (int i = Constants.int0; i < Constants.nBody - Constants.int1; i++)
+            for (int i = Constants.nBody - Constants.int1; i >= Constants.int0; i--)
             {
-                Body[i] = Constants.ulong0;
+                Body[i] = (ulong)(a % Constants.nBase);
+                a = a / Constants.nBase;
             }
-            Body[Constants.nBody - Constants.int1] = (ulong)a;
             Exponent = Constants.int0;
         }
 
@@ -2521,11 +2525,12 @@ namespace Math63
             {
                 c.Sign = Constants.signPlus;
             }
-            for (int j = Constants.int0; j < Constants.nBody - Constants.int1; j++)
+            a = Math.Abs(a);
+            for (int j = Constants.nBody - Constants.int1; j >= Constants.int0; j--)
             {
-                c.Body[j] = Constants.ulong0;
+                c.Body[j] = (ulong)(a % Constants.nBase);
+                a = a / Constants.nBase;
             }
-            c.Body[Constants.nBody - Constants.int1] = (ulong)Math.Abs(a);
             c.Exponent = Constants.int0;
         }
 
@@ -2546,11 +2551,12 @@ namespace Math63
             {
                 c.Sign = Constants.signPlus;
             }
-            for (int j = Constants.int0; j < Constants.nBody - Constants.int1; j++)
+            a = Math.Abs(a);
+            for (int j = Constants.nBody - Constants.int1; j >= Constants.int0; j--)
             {
-                c.Body[j] = Constants.ulong0;
+                c.Body[j] = (ulong)(a % Constants.nlongBase);
+                a = a / Constants.nlongBase;
             }
-            c.Body[Constants.nBody - Constants.int1] = (ulong)Math.Abs(a);
             c.Exponent = Constants.int0;
         }
 
@@ -2572,11 +2578,11 @@ namespace Math63
             {
                 c.Sign = Constants.signPlus;
             }
-            for (int j = Constants.int0; j < Constants.nBody - Constants.int1; j++)
+            for (int j = Constants.nBody - Constants.int1; j >= Constants.int0; j--)
             {
-                c.Body[j] = Constants.ulong0;
+                c.Body[j] = a % Constants.ulBase;
+                a = a / Constants.ulBase;
             }
-            c.Body[Constants.nBody - Constants.int1] = a;
             c.Exponent = Constants.int0;
         }
 

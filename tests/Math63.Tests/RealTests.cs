@@ -23,12 +23,12 @@ namespace Math63.Tests
             Real c = new Real();
             Real.RealFromString(c, "-0.125");
             Assert.True(c == new Real("-125E-3"));
-            Real.RealFromInt(c, -42);
-            Assert.True(c == new Real(-42));
-            Real.RealFromLong(c, -123456789L);
-            Assert.True(c == new Real("-1.23456789E8"));
-            Real.RealFromUlong(c, 987654321UL);
-            Assert.True(c == new Real("987654321"));
+            Real.RealFromInt(c, -2000000001);
+            Assert.True(c == new Real("-2000000001"));
+            Real.RealFromLong(c, -9000000000000000000L);
+            Assert.True(c == new Real("-9E18"));
+            Real.RealFromUlong(c, 18446744073709551615UL);
+            Assert.True(c == new Real("18446744073709551615"));
             Real.RealFromDouble(c, 0.375);
             Assert.True(c == new Real("0.375"));
 
