@@ -254,7 +254,7 @@ namespace Math63
             {
                 Real a;
                 Real b = new Real();
-                b.Sign = Constants.signPlus;
+                b.Sign = Sign;
                 b.Exponent = Exponent;
                 b.Body[Constants.nBody - 1] = Constants.ulong1;
                 a = this + b;
@@ -716,8 +716,10 @@ namespace Math63
 
                     if (segment > Constants.ulRoundSection)
                     {
+                        RealFromReal(rShift, Constants.realOneForRounding);
+                        rShift.Exponent = r.Exponent;
                         Real outt = new Real();
-                        outt = r + Constants.realOneForRounding;
+                        outt = r + rShift;
                         r = outt;
                     }
                 }
@@ -1305,6 +1307,7 @@ namespace Math63
                     }
 
                     // Perform the addition
+                    garbage = Constants.ulong0;
 
                     for (int j = Constants.nBody - Constants.int1; j >= Constants.int0; j--)
                     {
@@ -1314,7 +1317,7 @@ namespace Math63
                     }
                     if (garbage > Constants.ulong0)
                     {
-                        segment = aLeft.Body[Constants.nBody - 1];
+                        segment = aLeftPlusbLeft.Body[Constants.nBody - 1];
 
                         for (int j = Constants.nBody - 1; j > 0; j--)
                         {
@@ -1752,7 +1755,7 @@ namespace Math63
                     int nPoint = (Constants.nPrecision + d.Exponent) / Constants.nBaseE;
                     if (nPoint > Constants.int0)
                     {
-                        for (int i = Constants.int0; i < nPoint; i++)
+                        for (int i = Constants.int0; i < nPoint && i < Constants.nBody; i++)
                         {
                             d.Body[i] = Constants.ulong0;
                         }

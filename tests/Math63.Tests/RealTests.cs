@@ -107,6 +107,13 @@ namespace Math63.Tests
             // minus a larger borrows into a negative result.
             Assert.True(new Real("1E100") + Constants.realOne == new Real("1E100"));
             Assert.True(new Real("1E-30") - Constants.realOne == new Real("-0.999999999999999999999999999999"));
+
+            // A carry out of the top limb drops the lowest limb, which rounds the limb above it;
+            // each partial product's carry is counted once.
+            Real sum = new Real("999999999" + new string('0', 63) + "600000000") + new Real("1E72");
+            Assert.Equal("+000000001" + new string('0', 71) + "1E9", Real.RealToString(sum));
+            Real nines = new Real(new string('9', 81));
+            Assert.Equal("+" + new string('9', 80) + "8E81", Real.RealToString(nines * nines));
         }
 
         [Fact]
@@ -132,6 +139,8 @@ namespace Math63.Tests
             Assert.True(c == new Real(-13));
             Real.FractionPart(c, x);
             Assert.True(c == new Real("-0.238113"));
+            Real.FractionPart(c, new Real("1E100"));
+            Assert.Equal(Constants.signZero, c.Sign);
 
             Assert.True(Real.Floor(x) == new Real(-14));
             Assert.True(Real.Floor(new Real("2.5")) == Constants.realTwo);
