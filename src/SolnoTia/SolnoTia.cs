@@ -1,6 +1,5 @@
 #region Using Directives
 using System;
-using System.Web;
 using Math63;
 #endregion
 
