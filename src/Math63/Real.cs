@@ -651,9 +651,7 @@ namespace Math63
                         {
                             RealFromReal(rShift, Constants.realOneForRounding);
                             rShift.Exponent = bLeft.Exponent;
-                            Real roundUp = new Real();
-                            roundUp = bLeft + rShift;
-                            bLeft = roundUp;
+                            bLeft = bLeft + rShift;
                         }
                     }
 
@@ -683,9 +681,7 @@ namespace Math63
                         {
                             RealFromReal(rShift, Constants.realOneForRounding);
                             rShift.Exponent = aLeft.Exponent;
-                            Real roundUp = new Real();
-                            roundUp = aLeft + rShift;
-                            aLeft = roundUp;
+                            aLeft = aLeft + rShift;
                         }
                     }
 
@@ -717,9 +713,7 @@ namespace Math63
                     {
                         RealFromReal(rShift, Constants.realOneForRounding);
                         rShift.Exponent = r.Exponent;
-                        Real outt = new Real();
-                        outt = r + rShift;
-                        r = outt;
+                        r = r + rShift;
                     }
                 }
 
@@ -853,9 +847,7 @@ namespace Math63
                         {
                             RealFromReal(rShift, Constants.realOneForRounding);
                             rShift.Exponent = bLeft.Exponent;
-                            Real outt = new Real();
-                            outt = bLeft + rShift;
-                            bLeft = outt;
+                            bLeft = bLeft + rShift;
                         }
                     }
                 }
@@ -885,9 +877,7 @@ namespace Math63
                         {
                             RealFromReal(rShift, Constants.realOneForRounding);
                             rShift.Exponent = aLeft.Exponent;
-                            Real outt = new Real();
-                            outt = aLeft + rShift;
-                            aLeft = outt;
+                            aLeft = aLeft + rShift;
                         }
                     }
                 }
@@ -935,9 +925,7 @@ namespace Math63
                     {
                         RealFromReal(rShift, Constants.realOneForRounding);
                         rShift.Exponent = r.Exponent;
-                        Real outt = new Real();
-                        outt = r + rShift;
-                        r = outt;
+                        r = r + rShift;
                     }
 
                 }
@@ -1191,9 +1179,7 @@ namespace Math63
                         {
                             RealFromReal(rShift, Constants.realOneForRounding);
                             rShift.Exponent = rinner.Exponent;
-                            Real roundUp = new Real();
-                            roundUp = rinner + rShift;
-                            rinner = roundUp;
+                            rinner = rinner + rShift;
                         }
                     }
                 }
@@ -1267,9 +1253,7 @@ namespace Math63
                             {
                                 RealFromReal(rShift, Constants.realOneForRounding);
                                 rShift.Exponent = bLeft.Exponent;
-                                Real outt = new Real();
-                                outt = bLeft + rShift;
-                                bLeft = outt;
+                                bLeft = bLeft + rShift;
                             }
                         }
                     }
@@ -1298,9 +1282,7 @@ namespace Math63
                             {
                                 RealFromReal(rShift, Constants.realOneForRounding);
                                 rShift.Exponent = aLeft.Exponent;
-                                Real outt = new Real();
-                                outt = aLeft + rShift;
-                                aLeft = outt;
+                                aLeft = aLeft + rShift;
                             }
                         }
                     }
@@ -1329,9 +1311,7 @@ namespace Math63
                         {
                             RealFromReal(rShift, Constants.realOneForRounding);
                             rShift.Exponent = aLeftPlusbLeft.Exponent;
-                            Real rShifted = new Real();
-                            rShifted = aLeftPlusbLeft + rShift;
-                            aLeftPlusbLeft = rShifted;
+                            aLeftPlusbLeft = aLeftPlusbLeft + rShift;
                         }
                     }
 
@@ -1664,8 +1644,7 @@ namespace Math63
         public static Real operator %(Real a, Real b)
         {
             Real x = new Real(a / b);
-            Real intX = new Real();
-            intX = Floor(x);
+            Real intX = Floor(x);
             Real intXtimesB = new Real(intX * b);
             Real minus = new Real(a - intXtimesB);
             Real test = new Real(b - minus);
@@ -2983,12 +2962,10 @@ namespace Math63
         /// </summary>
         public static Real UIGamma(Real a, Real x)
         {
-            Real gamma = new Real();
-            Real lgamma = new Real();
             Real result = new Real();
 
-            gamma = Gamma(a);
-            lgamma = LIGamma(a, x);
+            Real gamma = Gamma(a);
+            Real lgamma = LIGamma(a, x);
 
             Subtract(result, gamma, lgamma);
 
@@ -3001,11 +2978,9 @@ namespace Math63
         public static Real PGamma(Real a, Real x)
         {
             Real result = new Real();
-            Real gamma = new Real();
-            Real lgamma = new Real();
 
-            gamma = Gamma(a);
-            lgamma = LIGamma(a, x);
+            Real gamma = Gamma(a);
+            Real lgamma = LIGamma(a, x);
 
             Divide(result, lgamma, gamma);
 
@@ -3018,11 +2993,10 @@ namespace Math63
         public static Real QGamma(Real a, Real x)
         {
             Real result = new Real();
-            Real lgamma = new Real();
 
-            lgamma = PGamma(a, x);
+            Real pgamma = PGamma(a, x);
 
-            Subtract(result, Constants.realOne, lgamma);
+            Subtract(result, Constants.realOne, pgamma);
 
             return result;
         }
@@ -3152,11 +3126,9 @@ namespace Math63
         /// </summary>
         public static Real PiFunction(Real x)
         {
-            Real result = new Real();
             Real d = new Real();
             Add(d, x, Constants.realOne);
-            result = Gamma(d);
-            return result;
+            return Gamma(d);
         }
 
         /// <summary>
@@ -3164,7 +3136,6 @@ namespace Math63
         /// </summary>
         public static Real Sa(Real x)
         {
-            Real sinResult = new Real();
             Real returnValue = new Real();
 
             if (x == Constants.realZero)
@@ -3174,9 +3145,7 @@ namespace Math63
             }
 
             SolnoTia.SinDec ps = new SolnoTia.SinDec(x);
-            sinResult = ps.Y;
-
-            Divide(returnValue, sinResult, x);
+            Divide(returnValue, ps.Y, x);
 
             return returnValue;
         }
@@ -3187,7 +3156,6 @@ namespace Math63
         /// </summary>
         public static Real NSa(Real x)
         {
-            Real sinResult = new Real();
             Real returnValue = new Real();
 
             if (x == Constants.realZero)
@@ -3197,9 +3165,7 @@ namespace Math63
             }
 
             SolnoTia.SinDec ps = new SolnoTia.SinDec(x * Constants.realPi);
-            sinResult = ps.Y;
-
-            Divide(returnValue, sinResult, x * Constants.realPi);
+            Divide(returnValue, ps.Y, x * Constants.realPi);
 
             return returnValue;
         }

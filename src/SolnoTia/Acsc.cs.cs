@@ -59,10 +59,8 @@ namespace SolnoTia
                 return;
             }
 
-            Real realOne = new Real(Constants.realOne);
             // acsc(x) = asin(1/x); for x = 2 this is asin(0.5), about 0.5236.
-            Real dividend = new Real(realOne / x);
-            AsinDec asinDec = new AsinDec(dividend);
+            AsinDec asinDec = new AsinDec(Constants.realOne / x);
             Real.RealFromReal(this.Y, asinDec.Y);
         }
     }

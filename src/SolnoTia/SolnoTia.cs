@@ -134,9 +134,6 @@ namespace SolnoTia
 			// root of |b|, otherwise NaN.
 			if (b < realZero && ((e > realZero && e < realOne) || (e < realZero && e > -realOne)))
 			{
-				Real AbsE = new Real();
-				Real.Abs(AbsE, e);
-				
 				Real q = new Real();
 				Real Res = new Real();
 				Real TunePower = new Real();
@@ -164,9 +161,6 @@ namespace SolnoTia
 			// NaN. Tolerance is realTunePower2.
 			if (b < realZero && (e >= realOne || e <= -realOne))
 			{
-				Real AbsE = new Real();
-				Real.Abs(AbsE, e);
-				
 				Real q = new Real();
 				Real Res = new Real();
 				Real TunePower = new Real();
@@ -809,7 +803,6 @@ namespace SolnoTia
 			
 			long Two1 = -1;
 			long Two2 = 0;
-			ulong ccs = 0;
 			// Each cosine term is the previous one times -x^2 / ((2k-1)(2k)), starting from 1.
 			while(T<-Constants.RealPracticalZero || T>Constants.RealPracticalZero)
 			{
@@ -819,7 +812,6 @@ namespace SolnoTia
 				Real.Multiply(T, T, xx2);
 				Real.DivideRealByLong(T, T, (Two1*Two2));
 				Real.Add(Cos, Cos, T);
-				ccs++;
 			}
 			Real.RealFromReal(Y, Cos);
 		}
@@ -1043,7 +1035,6 @@ namespace SolnoTia
 
 			Real AbsX = new Real();
 			Real.Abs(AbsX, x);
-			Real Residual1 = new Real(Constants.realOne - AbsX);
 			Real Residual2 = new Real(Constants.realOne - x);
 			// Within realTuneAsin1 of plus or minus one the result snaps to plus or minus pi/2,
 			// where the series and the sqrt form lose precision.
@@ -1065,13 +1056,12 @@ namespace SolnoTia
 			if (AbsX <= Constants.realSevenOverTen)
 			{
 				ulong cc, cs;
-				Real f, a, Residual, y;
+				Real f, a, y;
 				
 				cc = 0;
 				cs = 1;
 				f = new Real(Constants.realMinusOne);
 				a = new Real(x);
-				Residual = new Real();
 				int cch;
 								
 				y = new Real(x);
@@ -1087,9 +1077,7 @@ namespace SolnoTia
 					Real.Multiply(a, a, f);
 					Real.Multiply(a, a, x);
 					Real.Multiply(a, a, x);
-					Real.RealFromReal(Residual, a/cc);
-
-					Real.RealFromReal(a, Residual);
+					Real.RealFromReal(a, a/cc);
 					Real.RealFromReal(OneX, a / cs);
 					Real.Add(y, y, OneX);
 				}
@@ -1240,8 +1228,6 @@ namespace SolnoTia
 			
 			ulong cc = 1;
 			Real f = new Real(x);
-			Real Residual = new Real();
-			
 			Real y = new Real(x);
 			
 			Real OneX = new Real(x);
@@ -1255,9 +1241,7 @@ namespace SolnoTia
 				Real.Multiply(f, f, Constants.realMinusOne);
 				Real.Multiply(f, f, x);
 				Real.Multiply(f, f, x);
-				Real.RealFromReal(Residual, f/cc);
-
-				Real.RealFromReal(OneX, Residual);
+				Real.RealFromReal(OneX, f/cc);
 				Real.Add(y, y, OneX);
 			}
 				
