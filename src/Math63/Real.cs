@@ -2428,9 +2428,9 @@ namespace Math63
                     RealRound = signDigits == 1 ? Constants.sEmpty : "0.";
                     for (j = 2; j < signDigits; j++)
                     {
-                        RealRound += "0";
+                        RealRound += Constants.sZero;
                     }
-                    RealRound += "1";
+                    RealRound += Constants.sOne;
                     ra = new Real(Real + powerAppend);
                     rUp = new Real(RealRound + powerAppend);
                     rUp.Sign = ra.Sign;

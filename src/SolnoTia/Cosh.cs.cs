@@ -66,7 +66,7 @@ namespace SolnoTia
                 Real series = new Real(Constants.realOne);
                 Real multiplicator = new Real();
                 long part1 = -1;
-                long part2 = 0x0;
+                long part2 = 0;
 
                 // Terms stop once their size falls within RealPracticalZero; for |x| <= 1 they
                 // shrink at least factorially.

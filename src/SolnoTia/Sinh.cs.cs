@@ -65,8 +65,8 @@ namespace SolnoTia
                 Real firstAdd = new Real(x);
                 Real series = new Real(x);
                 Real multiplicator = new Real();
-                ulong part1 = 0x0;
-                ulong part2 = 0x1;
+                ulong part1 = 0;
+                ulong part2 = 1;
 
                 // Terms stop once their size falls within RealPracticalZero; for |x| <= 1 they
                 // shrink at least factorially.
