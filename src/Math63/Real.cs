@@ -602,7 +602,7 @@ namespace Math63
 
             if (a.Sign == Constants.signPlus && b.Sign == Constants.signPlus)
             {
-                ulong highgarbage = Constants.ulong0;
+                ulong carry = Constants.ulong0;
                 r.Sign = Constants.signPlus;
 
                 // Works on copies, because aligning and shifting change Body and Exponent.
@@ -691,14 +691,14 @@ namespace Math63
 
                 for (int i = Constants.nBody - Constants.int1; i >= Constants.int0; i--)
                 {
-                    r.Body[i] = aLeft.Body[i] + bLeft.Body[i] + highgarbage;
-                    highgarbage = r.Body[i] / Constants.ulBase;
-                    r.Body[i] = r.Body[i] - highgarbage * Constants.ulBase;
+                    r.Body[i] = aLeft.Body[i] + bLeft.Body[i] + carry;
+                    carry = r.Body[i] / Constants.ulBase;
+                    r.Body[i] = r.Body[i] - carry * Constants.ulBase;
                 }
                 // A carry out of Body[0] means the sum needs one more limb. Everything shifts
                 // right one limb, Exponent grows by nBaseE, and the dropped lowest limb drives
                 // rounding.
-                if (highgarbage > Constants.ulong0)
+                if (carry > Constants.ulong0)
                 {
                     segment = r.Body[Constants.nBody - 1];
 
@@ -706,7 +706,7 @@ namespace Math63
                     {
                         r.Body[i] = r.Body[i - 1];
                     }
-                    r.Body[0] = highgarbage;
+                    r.Body[0] = carry;
                     r.Exponent += Constants.nBaseE;
 
                     if (segment > Constants.ulRoundSection)
@@ -1046,28 +1046,28 @@ namespace Math63
             // Let r (result) = a to start
 
             r = a;
-            ulong highgarbage = Constants.ulong0;
+            ulong carry = Constants.ulong0;
             Real rInner = new Real(r);
 
             // Do the Calc.
 
             for (int i = Constants.nBody - 1; i >= Constants.int0; i--)
             {
-                rInner.Body[i] = a.Body[i] * b + highgarbage;
-                highgarbage = rInner.Body[i] / Constants.ulBase;
+                rInner.Body[i] = a.Body[i] * b + carry;
+                carry = rInner.Body[i] / Constants.ulBase;
 
-                rInner.Body[i] = rInner.Body[i] - highgarbage * Constants.ulBase;
+                rInner.Body[i] = rInner.Body[i] - carry * Constants.ulBase;
             }
 
             // A final carry adds a limb on the left. The lowest limb is dropped without rounding,
             // and Exponent grows by nBaseE to keep the value.
-            if (highgarbage > Constants.ulong0)
+            if (carry > Constants.ulong0)
             {
                 for (int i = Constants.nBody - 1; i > Constants.int0; i--)
                 {
                     rInner.Body[i] = rInner.Body[i - 1];
                 }
-                rInner.Body[Constants.int0] = highgarbage;
+                rInner.Body[Constants.int0] = carry;
                 rInner.Exponent = rInner.Exponent + Constants.nBaseE;
             }
 
@@ -1083,7 +1083,7 @@ namespace Math63
             Real r = new Real();
             Real rShift = new Real();
             ulong segment = Constants.ulong0;
-            ulong garbage = Constants.ulong0;
+            ulong carry = Constants.ulong0;
             int nShift = 0;
 
             if (a.Sign == Constants.signNaN || b.Sign == Constants.signNaN)
@@ -1129,7 +1129,7 @@ namespace Math63
             r.Sign = a.Sign * b.Sign;
             r.Exponent = a.Exponent + b.Exponent;
             ulong nTransient = Constants.ulong0;
-            garbage = Constants.ulong0;
+            carry = Constants.ulong0;
 
             Real rInner = new Real();
             rInner.Sign = r.Sign;
@@ -1153,26 +1153,26 @@ namespace Math63
                 }
                 else
                 {
-                    garbage = Constants.ulong0;
+                    carry = Constants.ulong0;
                     for (int j = Constants.nBody - 1; j >= Constants.int0; j--)
                     {
                         // Same precondition as multiplying by a ulong: a limb times a limb plus
                         // the carry must fit in 64 bits.
-                        rinner.Body[j] = a.Body[j] * b.Body[i] + garbage;
-                        garbage = rinner.Body[j] / Constants.ulBase;
-                        rinner.Body[j] = rinner.Body[j] - garbage * Constants.ulBase;
+                        rinner.Body[j] = a.Body[j] * b.Body[i] + carry;
+                        carry = rinner.Body[j] / Constants.ulBase;
+                        rinner.Body[j] = rinner.Body[j] - carry * Constants.ulBase;
                     }
 
                     // The overflow limb goes to the left. The dropped lowest limb rounds the
                     // partial product half-up at limb granularity.
-                    if (garbage > Constants.ulong0)
+                    if (carry > Constants.ulong0)
                     {
                         nTransient = rinner.Body[Constants.nBody - 1];
                         for (int j = Constants.nBody - 1; j > Constants.int0; j--)
                         {
                             rinner.Body[j] = rinner.Body[j - 1];
                         }
-                        rinner.Body[Constants.int0] = garbage;
+                        rinner.Body[Constants.int0] = carry;
                         rinner.Exponent = rinner.Exponent + Constants.nBaseE;
 
                         if (nTransient > Constants.ulRoundSection)
@@ -1215,7 +1215,7 @@ namespace Math63
                 }
 
                 // Adds the partial product into the running total, using the same align-and-carry
-                // steps as operator +. This is inlined so that the carry variable garbage can be
+                // steps as operator +. This is inlined so that the carry variable can be
                 // reused here.
                 if (rinnerValueZero == false && rInnerValueZero == false)
                 {
@@ -1288,15 +1288,15 @@ namespace Math63
                     }
 
                     // Perform the addition
-                    garbage = Constants.ulong0;
+                    carry = Constants.ulong0;
 
                     for (int j = Constants.nBody - Constants.int1; j >= Constants.int0; j--)
                     {
-                        aLeftPlusbLeft.Body[j] = aLeft.Body[j] + bLeft.Body[j] + garbage;
-                        garbage = aLeftPlusbLeft.Body[j] / Constants.ulBase;
-                        aLeftPlusbLeft.Body[j] = aLeftPlusbLeft.Body[j] - garbage * Constants.ulBase;
+                        aLeftPlusbLeft.Body[j] = aLeft.Body[j] + bLeft.Body[j] + carry;
+                        carry = aLeftPlusbLeft.Body[j] / Constants.ulBase;
+                        aLeftPlusbLeft.Body[j] = aLeftPlusbLeft.Body[j] - carry * Constants.ulBase;
                     }
-                    if (garbage > Constants.ulong0)
+                    if (carry > Constants.ulong0)
                     {
                         segment = aLeftPlusbLeft.Body[Constants.nBody - 1];
 
@@ -1304,7 +1304,7 @@ namespace Math63
                         {
                             aLeftPlusbLeft.Body[j] = aLeftPlusbLeft.Body[j - 1];
                         }
-                        aLeftPlusbLeft.Body[0] = garbage;
+                        aLeftPlusbLeft.Body[0] = carry;
                         aLeftPlusbLeft.Exponent = aLeftPlusbLeft.Exponent + Constants.nBaseE;
 
                         if (segment > Constants.ulRoundSection)
@@ -1340,7 +1340,7 @@ namespace Math63
                 nShift = nShift + Constants.nBaseE;
                 rinner.Exponent = nShift;
 
-                garbage = Constants.ulong0;
+                carry = Constants.ulong0;
             }
 
             // Sign and the operands' exponent sum are applied once, after all partial products
