@@ -130,7 +130,7 @@ namespace Math63
 
             string sa, sb, sc, sd;
             string sround;
-            string four = string.Empty;
+            string roundDigit = string.Empty;
             string end;
             int nFractional = 0;
 
@@ -217,7 +217,7 @@ namespace Math63
 
             while (sd.Length > Constants.nPrecision)
             {
-                four = sd.Substring(sd.Length - Constants.nBaseE, 1);
+                roundDigit = sd.Substring(sd.Length - Constants.nBaseE, 1);
                 sd = sd.Substring(0, sd.Length - Constants.nBaseE);
                 Exponent += Constants.nBaseE;
             }
@@ -245,11 +245,11 @@ namespace Math63
 
             // Round the Real
 
-            if (four == Constants.sFive || 
-                four == Constants.sSix || 
-                four == Constants.sSeven ||
-                four == Constants.sEight ||
-                four == Constants.sNine)
+            if (roundDigit == Constants.sFive || 
+                roundDigit == Constants.sSix || 
+                roundDigit == Constants.sSeven ||
+                roundDigit == Constants.sEight ||
+                roundDigit == Constants.sNine)
             {
                 Real a;
                 Real b = new Real();
@@ -2235,7 +2235,7 @@ namespace Math63
         {
             int power;
             int powerOriginal = a.Exponent;
-            string segment, four, powerAppend;
+            string segment, roundDigit, powerAppend;
             string Real = Constants.sEmpty;
 
             if (a.Sign == Constants.signInfinity)
@@ -2296,12 +2296,12 @@ namespace Math63
                 Real = Real.Substring(0, Constants.nPrecisionShow + 2);
 
                 // Round up 4 threshold
-                four = segment.Substring(0, 1);
-                if (four == Constants.sFive ||
-                    four == Constants.sSix ||
-                    four == Constants.sSeven ||
-                    four == Constants.sEight ||
-                    four == Constants.sNine)
+                roundDigit = segment.Substring(0, 1);
+                if (roundDigit == Constants.sFive ||
+                    roundDigit == Constants.sSix ||
+                    roundDigit == Constants.sSeven ||
+                    roundDigit == Constants.sEight ||
+                    roundDigit == Constants.sNine)
                 {
                     Real ra;
                     Real rUp = new Real();
@@ -2349,7 +2349,7 @@ namespace Math63
 
             int power;
             int powerOriginal = a.Exponent;
-            string segment, four, powerAppend;
+            string segment, roundDigit, powerAppend;
             string Real = Constants.sEmpty;
 
             if (a.Sign == Constants.signInfinity)
@@ -2411,12 +2411,12 @@ namespace Math63
                 Real = Real.Substring(0, signDigits + 2);
 
                 // Round up 4 threshold
-                four = segment.Substring(0, 1);
-                if (four == Constants.sFive ||
-                    four == Constants.sSix ||
-                    four == Constants.sSeven ||
-                    four == Constants.sEight ||
-                    four == Constants.sNine)
+                roundDigit = segment.Substring(0, 1);
+                if (roundDigit == Constants.sFive ||
+                    roundDigit == Constants.sSix ||
+                    roundDigit == Constants.sSeven ||
+                    roundDigit == Constants.sEight ||
+                    roundDigit == Constants.sNine)
                 {
                     string RealRound;
                     Real ra;
