@@ -1125,16 +1125,16 @@ namespace Math63
             }
 
             // Signs are multiplied as +1 and -1, so plus times minus gives minus. The same
-            // exponent sum is added to rInner at the end.
+            // exponent sum is added to product at the end.
             r.Sign = a.Sign * b.Sign;
             r.Exponent = a.Exponent + b.Exponent;
             ulong nTransient = Constants.ulong0;
             carry = Constants.ulong0;
 
-            Real rInner = new Real();
-            rInner.Sign = r.Sign;
-            Real rinner = new Real();
-            rinner.Sign = r.Sign;
+            Real product = new Real();
+            product.Sign = r.Sign;
+            Real partial = new Real();
+            partial.Sign = r.Sign;
 
             nShift = 0;
 
@@ -1142,14 +1142,14 @@ namespace Math63
             {
                 for (int j = Constants.int0; j < Constants.nBody; j++)
                 {
-                    rinner.Body[j] = Constants.ulong0;
+                    partial.Body[j] = Constants.ulong0;
                 }
-                rinner.Sign = r.Sign;
+                partial.Sign = r.Sign;
                 // A zero limb in b adds nothing, but the loop still advances nShift so the next
                 // partial product lands at the right place.
                 if (b.Body[i] == Constants.ulong0)
                 {
-                    rinner.Exponent = rInner.Exponent;
+                    partial.Exponent = product.Exponent;
                 }
                 else
                 {
@@ -1158,69 +1158,69 @@ namespace Math63
                     {
                         // Same precondition as multiplying by a ulong: a limb times a limb plus
                         // the carry must fit in 64 bits.
-                        rinner.Body[j] = a.Body[j] * b.Body[i] + carry;
-                        carry = rinner.Body[j] / Constants.ulBase;
-                        rinner.Body[j] = rinner.Body[j] - carry * Constants.ulBase;
+                        partial.Body[j] = a.Body[j] * b.Body[i] + carry;
+                        carry = partial.Body[j] / Constants.ulBase;
+                        partial.Body[j] = partial.Body[j] - carry * Constants.ulBase;
                     }
 
                     // The overflow limb goes to the left. The dropped lowest limb rounds the
                     // partial product half-up at limb granularity.
                     if (carry > Constants.ulong0)
                     {
-                        nTransient = rinner.Body[Constants.nBody - 1];
+                        nTransient = partial.Body[Constants.nBody - 1];
                         for (int j = Constants.nBody - 1; j > Constants.int0; j--)
                         {
-                            rinner.Body[j] = rinner.Body[j - 1];
+                            partial.Body[j] = partial.Body[j - 1];
                         }
-                        rinner.Body[Constants.int0] = carry;
-                        rinner.Exponent = rinner.Exponent + Constants.nBaseE;
+                        partial.Body[Constants.int0] = carry;
+                        partial.Exponent = partial.Exponent + Constants.nBaseE;
 
                         if (nTransient > Constants.ulRoundSection)
                         {
                             RealFromReal(rShift, Constants.realOneForRounding);
-                            rShift.Exponent = rinner.Exponent;
-                            rinner = rinner + rShift;
+                            rShift.Exponent = partial.Exponent;
+                            partial = partial + rShift;
                         }
                     }
                 }
 
                 // See if the number = 0
 
-                bool rinnerValueZero = true;
+                bool partialValueZero = true;
                 for (int j = Constants.int0; j < Constants.nBody; j++)
                 {
-                    if (rinner.Body[j] != Constants.ulong0)
+                    if (partial.Body[j] != Constants.ulong0)
                     {
-                        rinnerValueZero = false;
+                        partialValueZero = false;
                         break;
                     }
                 }
-                if (rinnerValueZero == true)
+                if (partialValueZero == true)
                 {
-                    rinner.Sign = Constants.signZero;
+                    partial.Sign = Constants.signZero;
                 }
 
-                bool rInnerValueZero = true;
+                bool productValueZero = true;
                 for (int j = 0; j < Constants.nBody; j++)
                 {
-                    if (rInner.Body[j] != Constants.ulong0)
+                    if (product.Body[j] != Constants.ulong0)
                     {
-                        rInnerValueZero = false;
+                        productValueZero = false;
                         break;
                     }
                 }
-                if (rInnerValueZero == true)
+                if (productValueZero == true)
                 {
-                    rInner.Sign = Constants.signZero;
+                    product.Sign = Constants.signZero;
                 }
 
                 // Adds the partial product into the running total, using the same align-and-carry
                 // steps as operator +. This is inlined so that the carry variable can be
                 // reused here.
-                if (rinnerValueZero == false && rInnerValueZero == false)
+                if (partialValueZero == false && productValueZero == false)
                 {
-                    Real aLeft = new Real(rInner);
-                    Real bLeft = new Real(rinner);
+                    Real aLeft = new Real(product);
+                    Real bLeft = new Real(partial);
                     bLeft.Sign = r.Sign;
                     Real aLeftPlusbLeft = new Real(r);
                     AlignLeft(aLeft);
@@ -1315,39 +1315,39 @@ namespace Math63
                         }
                     }
 
-                    rInner.Sign = aLeftPlusbLeft.Sign;
+                    product.Sign = aLeftPlusbLeft.Sign;
                     for (int k = Constants.int0; k < Constants.nBody; k++)
                     {
-                        rInner.Body[k] = aLeftPlusbLeft.Body[k];
+                        product.Body[k] = aLeftPlusbLeft.Body[k];
                     }
-                    rInner.Exponent = aLeftPlusbLeft.Exponent;
+                    product.Exponent = aLeftPlusbLeft.Exponent;
                 }
-                if (rinnerValueZero == false)
+                if (partialValueZero == false)
                 {
-                    if (rInnerValueZero == true)
+                    if (productValueZero == true)
                     {
-                        rInner.Sign = rinner.Sign;
+                        product.Sign = partial.Sign;
                         for (int k = Constants.int0; k < Constants.nBody; k++)
                         {
-                            rInner.Body[k] = rinner.Body[k];
+                            product.Body[k] = partial.Body[k];
                         }
-                        rInner.Exponent = rinner.Exponent;
+                        product.Exponent = partial.Exponent;
                     }
                 }
-                // rinner is cleared and given Exponent nShift, so the next partial product is one
+                // partial is cleared and given Exponent nShift, so the next partial product is one
                 // limb (nBaseE digits) higher than this one.
-                RealFromReal(rinner, Constants.realZero);
+                RealFromReal(partial, Constants.realZero);
                 nShift = nShift + Constants.nBaseE;
-                rinner.Exponent = nShift;
+                partial.Exponent = nShift;
 
                 carry = Constants.ulong0;
             }
 
             // Sign and the operands' exponent sum are applied once, after all partial products
             // have been added relative to Exponent 0.
-            rInner.Sign = r.Sign;
-            rInner.Exponent = rInner.Exponent + r.Exponent;
-            return rInner;
+            product.Sign = r.Sign;
+            product.Exponent = product.Exponent + r.Exponent;
+            return product;
         }
 
         /// <summary>
