@@ -2012,22 +2012,22 @@ namespace Math63
         public static string RealToStringInternal(Real a)
         {
             string segment;
-            string Real;
+            string sReal;
 
-            Real = Constants.sRealStart + Constants.sSignStart + a.Sign.ToString() + 
+            sReal = Constants.sRealStart + Constants.sSignStart + a.Sign.ToString() + 
                 Constants.sSignEnd + Constants.sBodyStart;
 
             for (int i = Constants.int0; i < Constants.nBody; i++)
             {
                 segment = a.Body[i].ToString(Constants.sInternalFormat);
-                Real += segment;
+                sReal += segment;
             }
 
-            Real += Constants.sBodyEnd + Constants.sExponentStart + 
+            sReal += Constants.sBodyEnd + Constants.sExponentStart + 
                 Convert.ToString(a.Exponent) + Constants.sExponentEnd +
                 Constants.sRealEnd;
 
-            return Real;
+            return sReal;
         }
 
         /// <summary>
@@ -2084,7 +2084,7 @@ namespace Math63
         public static string RealToStringInteger(Real a)
         {
             string segment;
-            string Real = Constants.sEmpty;
+            string sReal = Constants.sEmpty;
 
             if (a.Sign == Constants.signInfinity)
             {
@@ -2105,26 +2105,26 @@ namespace Math63
 
             if (a.Sign == Constants.signPlus)
             {
-                Real = Constants.sPlus;
+                sReal = Constants.sPlus;
             }
             if (a.Sign == Constants.signMinus)
             {
-                Real = Constants.sMinus;
+                sReal = Constants.sMinus;
             }
             for (int i = Constants.int0; i < Constants.nBody; i++)
             {
                 segment = a.Body[i].ToString(Constants.sInternalFormat);
-                Real += segment;
+                sReal += segment;
             }
 
             // Index 1 is the first digit after the sign character. The loop needs at least one
             // nonzero limb, which holds whenever Sign is plus or minus for a normalised value.
-            while (Real.Substring(1, 1) == Constants.sZero)
+            while (sReal.Substring(1, 1) == Constants.sZero)
             {
-                Real = Real.Substring(0, 1) + Real.Substring(2);
+                sReal = sReal.Substring(0, 1) + sReal.Substring(2);
             }
 
-            return Real;
+            return sReal;
         }
 
         /// <summary>
@@ -2133,7 +2133,7 @@ namespace Math63
         public static string RealToString(Real a)
         {
             string segment;
-            string Real = Constants.sEmpty;
+            string sReal = Constants.sEmpty;
 
             if (a.Sign == Constants.signInfinity)
             {
@@ -2154,21 +2154,21 @@ namespace Math63
 
             if (a.Sign == Constants.signPlus)
             {
-                Real = Constants.sPlus;
+                sReal = Constants.sPlus;
             }
             if (a.Sign == Constants.signMinus)
             {
-                Real = Constants.sMinus;
+                sReal = Constants.sMinus;
             }
             for (int i = Constants.int0; i < Constants.nBody; i++)
             {
                 segment = a.Body[i].ToString(Constants.sInternalFormat);
-                Real += segment;
+                sReal += segment;
             }
 
-            Real += Constants.sE + Convert.ToString(a.Exponent);
+            sReal += Constants.sE + Convert.ToString(a.Exponent);
 
-            return Real;
+            return sReal;
         }
 
         /// <summary>
@@ -2179,7 +2179,7 @@ namespace Math63
             int power;
             int powerOriginal = a.Exponent;
             string segment;
-            string Real = Constants.sEmpty;
+            string sReal = Constants.sEmpty;
 
             if (a.Sign == Constants.signInfinity)
             {
@@ -2200,31 +2200,31 @@ namespace Math63
 
             if (a.Sign == Constants.signPlus)
             {
-                Real = Constants.sPlus;
+                sReal = Constants.sPlus;
             }
             if (a.Sign == Constants.signMinus)
             {
-                Real = Constants.sMinus;
+                sReal = Constants.sMinus;
             }
 
             for (int i = Constants.int0; i < Constants.nBody; i++)
             {
                 segment = a.Body[i].ToString(Constants.sInternalFormat);
-                Real += segment;
+                sReal += segment;
             }
 
-            while (Real.Substring(1, 1) == Constants.sZero)
+            while (sReal.Substring(1, 1) == Constants.sZero)
             {
-                Real = Real.Substring(0, 1) + Real.Substring(2);
+                sReal = sReal.Substring(0, 1) + sReal.Substring(2);
             }
 
-            // Real.Length - 2 excludes the sign character and the leading digit.
-            power = Real.Length - 2;
+            // sReal.Length - 2 excludes the sign character and the leading digit.
+            power = sReal.Length - 2;
             powerOriginal = powerOriginal + power;
-            Real = Real.Substring(0, 2) + Constants.sDot + Real.Substring(2);
-            Real += Constants.sE + Convert.ToString(powerOriginal);
+            sReal = sReal.Substring(0, 2) + Constants.sDot + sReal.Substring(2);
+            sReal += Constants.sE + Convert.ToString(powerOriginal);
 
-            return Real;
+            return sReal;
         }
 
         /// <summary>
@@ -2236,7 +2236,7 @@ namespace Math63
             int power;
             int powerOriginal = a.Exponent;
             string segment, roundDigit, powerAppend;
-            string Real = Constants.sEmpty;
+            string sReal = Constants.sEmpty;
 
             if (a.Sign == Constants.signInfinity)
             {
@@ -2267,33 +2267,33 @@ namespace Math63
 
             if (inner.Sign == Constants.signPlus)
             {
-                Real = Constants.sPlus;
+                sReal = Constants.sPlus;
             }
             if (inner.Sign == Constants.signMinus)
             {
-                Real = Constants.sMinus;
+                sReal = Constants.sMinus;
             }
             for (int i = Constants.int0; i < Constants.nBody; i++)
             {
                 segment = inner.Body[i].ToString(Constants.sInternalFormat);
-                Real += segment;
+                sReal += segment;
             }
 
-            while (Real.Substring(1, 1) == Constants.sZero)
+            while (sReal.Substring(1, 1) == Constants.sZero)
             {
-                Real = Real.Substring(0, 1) + Real.Substring(2);
+                sReal = sReal.Substring(0, 1) + sReal.Substring(2);
             }
 
             // Clean up Real, and append the original power
 
-            power = Real.Length - 2;
+            power = sReal.Length - 2;
             powerOriginal = powerOriginal + power;
-            Real = Real.Substring(0, 2) + Constants.sDot + Real.Substring(2);
+            sReal = sReal.Substring(0, 2) + Constants.sDot + sReal.Substring(2);
 
-            if (Real.Length > Constants.nPrecisionShow + 2)
+            if (sReal.Length > Constants.nPrecisionShow + 2)
             {
-                segment = Real.Substring(Constants.nPrecisionShow + 2);
-                Real = Real.Substring(0, Constants.nPrecisionShow + 2);
+                segment = sReal.Substring(Constants.nPrecisionShow + 2);
+                sReal = sReal.Substring(0, Constants.nPrecisionShow + 2);
 
                 // Round up 4 threshold
                 roundDigit = segment.Substring(0, 1);
@@ -2307,7 +2307,7 @@ namespace Math63
                     Real rUp = new Real();
                     Real roundUp;
 
-                    ra = new Real(Real);
+                    ra = new Real(sReal);
                     rUp.Sign = ra.Sign;
                     rUp.Exponent = ra.Exponent;
                     rUp.Body[Constants.nBody - 1] = Constants.ulong10;
@@ -2316,19 +2316,19 @@ namespace Math63
                     // Reset the power
 
                     roundUp.Exponent += powerOriginal;
-                    Real = RealToScientificRound(roundUp);
+                    sReal = RealToScientificRound(roundUp);
 
-                    return Real;
+                    return sReal;
                 }
 
                 // Round down 4 threshold, no rounding
 
-                Real += powerAppend;
-                return Real;
+                sReal += powerAppend;
+                return sReal;
             }
 
-            Real += powerAppend;
-            return Real;
+            sReal += powerAppend;
+            return sReal;
         }
 
         /// <summary>
@@ -2350,7 +2350,7 @@ namespace Math63
             int power;
             int powerOriginal = a.Exponent;
             string segment, roundDigit, powerAppend;
-            string Real = Constants.sEmpty;
+            string sReal = Constants.sEmpty;
 
             if (a.Sign == Constants.signInfinity)
             {
@@ -2379,36 +2379,36 @@ namespace Math63
 
             if (inner.Sign == Constants.signPlus)
             {
-                Real = Constants.sPlus;
+                sReal = Constants.sPlus;
             }
             if (inner.Sign == Constants.signMinus)
             {
-                Real = Constants.sMinus;
+                sReal = Constants.sMinus;
             }
 
             int i;
             for (i = Constants.int0; i < Constants.nBody; i++)
             {
                 segment = inner.Body[i].ToString(Constants.sInternalFormat);
-                Real += segment;
+                sReal += segment;
             }
 
-            while (Real.Substring(1, 1) == Constants.sZero)
+            while (sReal.Substring(1, 1) == Constants.sZero)
             {
-                Real = Real.Substring(0, 1) + Real.Substring(2);
+                sReal = sReal.Substring(0, 1) + sReal.Substring(2);
             }
 
             // Clean up Real, and append the original power
 
-            power = Real.Length - 2;
+            power = sReal.Length - 2;
             powerOriginal = powerOriginal + power;
-            Real = Real.Substring(0, 2) + Constants.sDot + Real.Substring(2);
+            sReal = sReal.Substring(0, 2) + Constants.sDot + sReal.Substring(2);
 
             int j;
-            if (Real.Length > signDigits + 2)
+            if (sReal.Length > signDigits + 2)
             {
-                segment = Real.Substring(signDigits + 2);
-                Real = Real.Substring(0, signDigits + 2);
+                segment = sReal.Substring(signDigits + 2);
+                sReal = sReal.Substring(0, signDigits + 2);
 
                 // Round up 4 threshold
                 roundDigit = segment.Substring(0, 1);
@@ -2431,7 +2431,7 @@ namespace Math63
                         RealRound += Constants.sZero;
                     }
                     RealRound += Constants.sOne;
-                    ra = new Real(Real + powerAppend);
+                    ra = new Real(sReal + powerAppend);
                     rUp = new Real(RealRound + powerAppend);
                     rUp.Sign = ra.Sign;
                     roundUp = ra + rUp;
@@ -2441,13 +2441,13 @@ namespace Math63
 
                 // Round down 4 threshold, no rounding
 
-                Real += powerAppend;
-                Real destReal = new Real(Real);
+                sReal += powerAppend;
+                Real destReal = new Real(sReal);
                 return destReal;
             }
 
-            Real += powerAppend;
-            Real finalReal = new Real(Real);
+            sReal += powerAppend;
+            Real finalReal = new Real(sReal);
 
             return finalReal;
         }
