@@ -2920,7 +2920,7 @@ namespace Math63
         /// </summary>
         public static Real LIGamma(Real a, Real x)
         {
-            Real relerr = new Real();
+            Real sum = new Real();
             Real ak = new Real();
             RealFromReal(ak, a);
 
@@ -2928,7 +2928,7 @@ namespace Math63
             SolnoTia.PowerDec pr = new SolnoTia.PowerDec(x, a);
             RealFromReal(value1, pr.Y);
 
-            Divide(relerr, value1, ak);
+            Divide(sum, value1, ak);
 
             Real k = new Real();
             RealFromReal(k, Constants.realZero);
@@ -2937,7 +2937,7 @@ namespace Math63
             Real term = new Real();
             Real X1 = new Real();
             Real termPrec = new Real();
-            Abs(termPrec, relerr);
+            Abs(termPrec, sum);
 
             while (termPrec >= Constants.realPrecisionForDividing)
             {
@@ -2950,11 +2950,11 @@ namespace Math63
                 Multiply(term, prod, ak);
                 Divide(X1, value1, term);
 
-                Add(relerr, relerr, X1);
+                Add(sum, sum, X1);
                 Abs(termPrec, X1);
             }
 
-            return relerr;
+            return sum;
         }
 
         /// <summary>
@@ -3175,7 +3175,7 @@ namespace Math63
         /// </summary>
         public static Real Si(Real z)
         {
-            Real tinyValue = new Real("100");
+            Real smallLimit = new Real("100");
 
             // Calculate absolute value of x.
 
@@ -3213,7 +3213,7 @@ namespace Math63
 
             // Power series Si(z) = sum of (-1)^k z^(2k+1) / ((2k+1) (2k+1)!). kOddFactorial holds
             // the signed z^(2k+1) / (2k+1)!, and each term divides it by AA = 2k+1.
-            if (x <= tinyValue)
+            if (x <= smallLimit)
             {
                 while (FFMonitor >= Constants.RealPracticalZero)
                 {
@@ -3239,22 +3239,22 @@ namespace Math63
 
             // Get "real" absolute value of x.
 
-            Real Xremonitor = new Real();
-            RealFromReal(Xremonitor, z);
+            Real absZ = new Real();
+            RealFromReal(absZ, z);
             if (z < Constants.realZero)
             {
-                ChangeSign(Xremonitor);
+                ChangeSign(absZ);
             }
 
-            Real D5 = new Real();
-            RealFromReal(D5, Constants.realPiOverTwo);
+            Real piOverTwo = new Real();
+            RealFromReal(piOverTwo, Constants.realPiOverTwo);
 
             Real xCos = new Real();
-            SolnoTia.CosDec pc = new SolnoTia.CosDec(Xremonitor);
-            RealFromReal(xCos, pc.Y / Xremonitor);
+            SolnoTia.CosDec pc = new SolnoTia.CosDec(absZ);
+            RealFromReal(xCos, pc.Y / absZ);
             Real xSin = new Real();
-            SolnoTia.SinDec ps = new SolnoTia.SinDec(Xremonitor);
-            RealFromReal(xSin, ps.Y / Xremonitor);
+            SolnoTia.SinDec ps = new SolnoTia.SinDec(absZ);
+            RealFromReal(xSin, ps.Y / absZ);
 
             // First series up to 45.
 
@@ -3265,7 +3265,7 @@ namespace Math63
             // OPERATIONS IF x IS NOT SMALL
             RealFromReal(kOddFactorial, Constants.realOne);
             RealFromReal(T1, kOddFactorial);
-            RealFromReal(zEven, Xremonitor * Xremonitor);
+            RealFromReal(zEven, absZ * absZ);
             ChangeSign(zEven);
             Divide(zEven, Constants.realOne, zEven);
             RealFromReal(FF, Constants.realOne);
@@ -3294,9 +3294,9 @@ namespace Math63
             RealFromReal(kk3, Constants.realOne);
             // Second asymptotic series, starting at 1/x. Each term multiplies by the next two
             // integers and divides by -x^2.
-            RealFromReal(kOddFactorial, Constants.realOne / Xremonitor);
+            RealFromReal(kOddFactorial, Constants.realOne / absZ);
             RealFromReal(FC, kOddFactorial);
-            RealFromReal(zEven, Xremonitor * Xremonitor);
+            RealFromReal(zEven, absZ * absZ);
             ChangeSign(zEven);
 
             Divide(zEven, Constants.realOne, zEven);
@@ -3317,7 +3317,7 @@ namespace Math63
             }
 
 
-            RealFromReal(Value, D5 - xCos * T1 - xSin * FC);
+            RealFromReal(Value, piOverTwo - xCos * T1 - xSin * FC);
             if (z < Constants.realZero)
             {
                 ChangeSign(Value);

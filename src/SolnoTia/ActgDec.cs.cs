@@ -34,14 +34,14 @@ namespace SolnoTia
 
             // For positive x arccot is pi/2 - atan(x), and for negative x it is -pi/2 - atan(x),
             // so the result is odd and lies in (-pi/2, pi/2).
-            AtanDec actgDec = new AtanDec(x);
+            AtanDec atanDec = new AtanDec(x);
             if (x > Constants.realZero)
             {
-                Real.RealFromReal(this.Y, Constants.realPiOverTwo - actgDec.Y);
+                Real.RealFromReal(this.Y, Constants.realPiOverTwo - atanDec.Y);
             }
             else
             {
-                Real.RealFromReal(this.Y, -Constants.realPiOverTwo - actgDec.Y);
+                Real.RealFromReal(this.Y, -Constants.realPiOverTwo - atanDec.Y);
             }
         }
     }

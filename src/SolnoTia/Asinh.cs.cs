@@ -46,8 +46,8 @@ namespace SolnoTia
             // later branch sees x >= 0.
             if (x < Constants.realZero)
             {
-                AsinhDec ee1 = new AsinhDec(-x);
-                Real.RealFromReal(this.Y, -ee1.Y);
+                AsinhDec asinhDec = new AsinhDec(-x);
+                Real.RealFromReal(this.Y, -asinhDec.Y);
                 return;
             }
 
